@@ -316,7 +316,7 @@ public class TutorialManager : MonoBehaviour {
 		Resume.SetActive(false);
 	}
 	public void MainMenuFun(){
-		Application.LoadLevel ("MainMenu");
+		Application.LoadLevel ("MainMenuB");
 	}
 	public void QuitApp(){
 		Application.Quit();

@@ -52,13 +52,7 @@ static class Scenes {
 	}
 
 	static void Level () {
-		var manager = Add<GameManager> ("GameManager");
-		manager.Hits = 3;
-		manager.MinDriftScore = 100;
-		manager.MaxDriftScore = 300;
-		manager.Bonus = 200;
-		manager.ParkingAngle1 = 80;
-		manager.ParkingAngle2 = 100;
+		Rules (Add<GameManager> ("GameManager"));
 		Add<LanguageControllerForLevels> ("GameManager");
 		var cars = Add<ControllingPlayerCamera> ("ControllingPlayerCamera");
 		Add<RCC_Camera> ("ControllingPlayerCamera");
@@ -96,12 +90,7 @@ static class Scenes {
 		var manager = Add<TutorialManager> ("TutorialManager");
 		Add<LanguageControllerTutorial> ("TutorialManager");
 		manager.driftCollider = Car ("PlayerCar", typeof (CountHits)).GetComponent<WheelCollider> ();
-		manager.Hits = 3;
-		manager.MinDriftScore = 100;
-		manager.MaxDriftScore = 300;
-		manager.Bonus = 200;
-		manager.ParkingAngle1 = 80;
-		manager.ParkingAngle2 = 100;
+		Rules (manager);
 		manager.DriftZonePractiseMessages = Hints ("Tutorial hint", 4);
 		manager.DriftZonePractiseMessagesChineese = Hints ("教程提示", 4);
 		manager.limit = 4;
@@ -119,6 +108,12 @@ static class Scenes {
 		Add<BoxCollider> ("TutorialCube3");
 		Off ("Restart", "MainMenu", "next", "Resume", "Restart1", "MainMenuBtn1", "pauseMenuBackground", "LevelFailBackGround", "LevelClearBackGround",
 			"CharacterCam", "LevelFailCam", "MinDriftScoreMsg", "Reward", "CarHits", "HitsIcon", "HitsIconChineese");
+	}
+
+	// The level values that GameManager and TutorialManager both hold under the same names.
+	static void Rules (MonoBehaviour manager) {
+		foreach (var rule in new[] { ("Hits", 3), ("MinDriftScore", 100), ("MaxDriftScore", 300), ("Bonus", 200), ("ParkingAngle1", 80), ("ParkingAngle2", 100) })
+			manager.GetType ().GetField (rule.Item1).SetValue (manager, rule.Item2);
 	}
 
 	// A drivable car: the car controller's body and wheel, and the game's scripts on it.

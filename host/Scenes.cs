@@ -101,7 +101,7 @@ static class Scenes {
 		cube1.DriftZonePractiseMessagesChineese = Hints ("方块一提示", 3);
 		cube1.limit = 3;
 		Add<BoxCollider> ("TutorialCube1");
-		Add<TutorialCube2> ("TutorialCube2");
+		Add<TutorialCube2> ("TutorialCube2").DriftInstructionMessages = Add<Text> ("TutorialCube2.DriftInstructionMessages");
 		var cube3 = Add<TutorialCube3> ("TutorialCube3");
 		cube3.DriftZonePractiseMessages = Hints ("Cube 3 hint", 3);
 		cube3.limit = 3;

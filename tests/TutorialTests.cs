@@ -1,10 +1,16 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Jobs 28 to 32: the tutorial (scenes 1 and 2), reached from the menu as a player would.</summary>
 public class TutorialTests {
 	static bool Held (Play play) {
 		return play.Get<Rigidbody> ("PlayerCar").isKinematic;
+	}
+
+	// The hint that the player sees on that text object.
+	static string Seen (Play play, string name) {
+		return play.On (name) && play.Get<Text> (name).enabled ? play.Text (name) : null;
 	}
 
 	[Fact]
@@ -81,11 +87,11 @@ public class TutorialTests {
 		Assert.True (Held (play) && play.On ("TutorialCube1") && play.Text ("DriftInstructionMessages") == "Cube 1 hint 3");
 		Assert.False (play.Do ("tap TutorialCube1.More").On ("TutorialCube1") || Held (play));
 		play.Do ("enter TutorialCube2", "wait 5.1");
-		Assert.Equal ("When you reach near red line PRESS LEFT ARROW key until your car starts to drift", play.Text ("DriftInstructionMessages"));
+		Assert.Equal ("When you reach near red line PRESS LEFT ARROW key until your car starts to drift", Seen (play, "TutorialCube2.DriftInstructionMessages"));
 		Assert.True (play.Do ("wait 15.5").On ("TutorialCube2") && Held (play));
 		Assert.False (play.Do ("wait 0.5").On ("TutorialCube2") || Held (play));
 		play.Do ("enter TutorialCube3", "wait 8.1");
-		Assert.Equal ("Cube 3 hint 2", play.Text ("DriftInstructionMessages"));
+		Assert.Equal ("Cube 3 hint 2", Seen (play, "DriftInstructionMessages"));
 		Assert.True (play.Do ("wait 16").On ("TutorialCube3") && Held (play));
 		Assert.False (play.Do ("wait 0.5").On ("TutorialCube3") || Held (play));
 	}

@@ -81,9 +81,11 @@ static class Scenes {
 		Add<DriftZoneInstructions> ("DriftInstructionZone").Vehicle = cars.Cars [0];
 		Add<SpeedIndication> ("SpeedZone");
 		Get ("StartingCam").tag = "StartingCam";
+		// Of the cars only PlayerCar, the default, is on at load; ControllingPlayerCamera turns on the chosen one.
 		Off ("Buttons", "GotitButton", "StartUpMsgInfo", "StartUpMsgInfoChineese", "Restart", "MainMenuBtn", "next", "Resume", "Restart1", "MainMenuBtn1",
 			"Carl", "Barney", "BarneyEndLevel", "HeroCam", "CharacterCam", "LevelFailCam", "MainCamera", "LeftDriftCamera", "RightDriftCamera", "Skip",
-			"MinDriftScoreMsg", "MinDriftScoreMsgChineese", "pauseMenuBackground", "Reward", "CarHits", "HitsIcon", "HitsIconChineese", "SpeedControl");
+			"MinDriftScoreMsg", "MinDriftScoreMsgChineese", "pauseMenuBackground", "Reward", "CarHits", "HitsIcon", "HitsIconChineese", "SpeedControl",
+			"RedCar", "Car", "Benz", "PlayerCar2");
 	}
 
 	static void Tutorial () {

@@ -4,6 +4,8 @@ using Xunit;
 
 /// <summary>Jobs 17 to 27: a level (scenes 3..27), reached from the menu as a player would.</summary>
 public class LevelTests {
+	static readonly string[] Cars = { "PlayerCar", "RedCar", "Car", "Benz", "PlayerCar2" };
+
 	// How far the intro car's wheels turn in one frame.
 	static float Spin (Play play) {
 		var before = play ["IntroCar"].transform.eulerAngles.x;
@@ -17,8 +19,14 @@ public class LevelTests {
 	[Fact]
 	public void The_selected_car_is_the_only_car_and_the_one_the_camera_and_the_drift_follow () {
 		var play = new Play ("tap SelectLevl3", "tap RightCars", "tap PlayLevel", "slide on", "wait 1");
-		Assert.Equal (new[] { "RedCar" }, new[] { "PlayerCar", "RedCar", "Car", "Benz", "PlayerCar2" }.Where (play.On));
+		Assert.Equal (new[] { "RedCar" }, Cars.Where (play.On));
 		Assert.Same (play ["RedCar"].transform, play.Get<RCC_Camera> ("ControllingPlayerCamera").playerCar);
+		Assert.InRange (Drift (play), 60, 62);
+		// With no car ever chosen, as after the second tutorial, the default car is the only one.
+		play = new Play ("tap Play", "tap ShowPractiseMood");
+		PlayerPrefs.SetInt ("LevelT1.0", 1);
+		play.Do ("tap SelectLevl2", "tap SkipTutorial", "steer 90", "enter ParkingZone", "wait 2", "tap Next", "slide on", "wait 1");
+		Assert.Equal (new[] { "PlayerCar" }, Cars.Where (play.On));
 		Assert.InRange (Drift (play), 60, 62);
 	}
 

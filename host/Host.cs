@@ -109,13 +109,14 @@ public class Host {
 	}
 
 	// Presses the button whose handler is the public method 'handler' (NAME or Type.NAME) of a
-	// script on an active object.
+	// script on an active object, unless the scripts hide that button (Scenes.Shown).
 	static void Tap (string handler) {
 		var dot = handler.LastIndexOf ('.');
 		var method = handler.Substring (dot + 1);
 		var script = Engine.Objects.Where (o => o.activeSelf).SelectMany (o => o.Components.OfType<MonoBehaviour> ()).FirstOrDefault (b =>
 			(dot < 0 || b.GetType ().Name == handler.Substring (0, dot)) && b.GetType ().GetMethod (method, Type.EmptyTypes) != null);
-		if (script == null)
+		string[] shown;
+		if (script == null || Scenes.Shown.TryGetValue (script.GetType ().Name + "." + method, out shown) && !shown.Any (n => GameObject.Find (n) != null))
 			Missing ("button for " + handler);
 		Engine.Send (script, method);
 	}

@@ -2,6 +2,7 @@
 // Objects are named as the fields that point at them, so one name in two scripts is one object;
 // Wire sets every field that the builders leave empty, as the editor's references would.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -17,6 +18,34 @@ static class Scenes {
 		"CarHits", "MoneyText", "DriftInstructionMessages", "DriftInstructionMessageChineese", "DriftInstructionMessagesChineese" };
 	static readonly string[] Images = { "LevelSelectionBackGround", "TextModeSelection", "SettingBackground", "CarSelectionImage", "ExitModeImage",
 		"LevelFail", "LevelClear", "LevelPause" };
+
+	// The buttons that the scripts hide: for a handler, the objects (the button or its panel) that
+	// show it; it can be pressed while one of them is active.
+	public static readonly Dictionary<string, string[]> Shown = new[] {
+		("MainMenu.ShowPractiseMood MainMenu.ShowDriftMood MainMenu.ShowDriftStuntMood MainMenu.BackFromScrollViewMode", "ScrollViewMode"),
+		(Levels (1, 2) + " MainMenu.LevelPracticeModeBack", "PractiseMood"),
+		(Levels (3, 16) + Levels (26, 26) + " MainMenu.LevelDriftModeBack", "DriftMood"),
+		(Levels (17, 25) + Levels (27, 27) + " MainMenu.LevelDriftStuntModeBack", "DriftStuntMood"),
+		("MainMenu.Steering MainMenu.Tilt MainMenu.Arrows MainMenu.ControllingVibration MainMenu.ControllingSound MainMenu.SettingBack", "SettingPanel"),
+		("MainMenu.YesQuit MainMenu.NoQuit", "Exit"),
+		("CarSelection.PlayLevel", "PlayLevelbtn"),
+		("CarSelection.Buy", "Buybtn"),
+		("GameManager.Next TutorialManager.Next", "next"),
+		("GameManager.ResumeFun TutorialManager.ResumeFun", "Resume"),
+		("GameManager.RestartLevel", "Restart Restart1"),
+		("TutorialManager.RestartLevel", "Restart"),
+		("GameManager.MainMenu", "MainMenuBtn MainMenuBtn1"),
+		("TutorialManager.MainMenuFun", "MainMenu"),
+		("GameManager.Gotit", "GotitButton"),
+		("GameManager.SkipTutorial TutorialManager.SkipTutorial", "Skip"),
+		("ControllingStartingCams.DeactivatingObjects", "SkipStarter"),
+		("TutorialManager.More TutorialCube1.More", "MoreBtn")
+	}.SelectMany (b => b.Item1.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select (handler => (handler, b.Item2.Split (' ')))).ToDictionary (b => b.handler, b => b.Item2);
+
+	// The handlers of the level buttons first to last, each after a space.
+	static string Levels (int first, int last) {
+		return string.Concat (Enumerable.Range (first, last - first + 1).Select (i => " LevelSelector.SelectLevl" + i));
+	}
 
 	public static void Build (int index) {
 		if (index == 0)

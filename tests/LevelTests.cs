@@ -18,21 +18,21 @@ public class LevelTests {
 
 	[Fact]
 	public void The_selected_car_is_the_only_car_and_the_one_the_camera_and_the_drift_follow () {
-		var play = new Play ("tap SelectLevl3", "tap RightCars", "tap PlayLevel", "slide on", "wait 1");
+		var play = Play.Unlocked ();
+		PlayerPrefs.SetInt ("MoneyT", 800);
+		play.Do ("tap SelectLevl3", "tap RightCars", "tap Buy", "tap PlayLevel", "slide on", "wait 1");
 		Assert.Equal (new[] { "RedCar" }, Cars.Where (play.On));
 		Assert.Same (play ["RedCar"].transform, play.Get<RCC_Camera> ("ControllingPlayerCamera").playerCar);
 		Assert.InRange (Drift (play), 60, 62);
 		// With no car ever chosen, as after the second tutorial, the default car is the only one.
-		play = new Play ("tap Play", "tap ShowPractiseMood");
-		PlayerPrefs.SetInt ("LevelT1.0", 1);
-		play.Do ("tap SelectLevl2", "tap SkipTutorial", "steer 90", "enter ParkingZone", "wait 2", "tap Next", "slide on", "wait 1");
+		play = Play.Unlocked ("tap ShowPractiseMood", "tap SelectLevl2", "tap SkipTutorial", "steer 90", "enter ParkingZone", "wait 2", "tap Next", "slide on", "wait 1");
 		Assert.Equal (new[] { "PlayerCar" }, Cars.Where (play.On));
 		Assert.InRange (Drift (play), 60, 62);
 	}
 
 	[Fact]
 	public void The_intro_car_drives_its_route_then_the_characters_play_until_22_seconds () {
-		var play = new Play ("tap SelectLevl3", "tap PlayLevel", "wait 1");
+		var play = Play.Unlocked ("tap SelectLevl3", "tap PlayLevel", "wait 1");
 		Assert.True (play.Get<MovingCar> ("IntroCar").isTyreRotating && play.On ("VillanCarCamera") && !play.On ("HeroCam"));
 		Assert.Equal (20, Spin (play));
 		play.Do ("wait 15");
@@ -46,7 +46,7 @@ public class LevelTests {
 
 	[Fact]
 	public void After_a_restart_the_intro_ends_at_once_past_22_seconds_of_game_time () {
-		var play = Play.Level ("wait 20", "tap RestartLevel");
+		var play = Play.Level ("wait 20", "tap Pause", "tap RestartLevel");
 		Assert.True (play.On ("ControllingStartingCams") && GameManager.RestartPressed);
 		Assert.False (play.Do ("wait 2.1").On ("ControllingStartingCams"));
 		Assert.False (GameManager.RestartPressed);
@@ -54,7 +54,7 @@ public class LevelTests {
 
 	[Fact]
 	public void The_starting_camera_runs_until_skipped_then_the_rules_show_until_got () {
-		var play = new Play ("tap SelectLevl3", "tap PlayLevel", "tap DeactivatingObjects");
+		var play = Play.Unlocked ("tap SelectLevl3", "tap PlayLevel", "tap DeactivatingObjects");
 		Assert.True (play.Get<Camera> ("StartingCamera").enabled && play.On ("Skip") && !play.On ("MainCamera"));
 		play.Do ("tap SkipTutorial");
 		Assert.True (play.On ("MainCamera") && play.On ("Buttons") && play.On ("GotitButton") && !play.On ("Skip"));
@@ -148,23 +148,24 @@ public class LevelTests {
 	public void Restart_main_menu_next_and_quit () {
 		var play = Play.Level ("hit Cone");
 		var manager = play.Get<GameManager> ("GameManager");
-		play.Do ("tap RestartLevel");
+		play.Do ("tap Pause", "tap RestartLevel");
 		Assert.Equal ((3, "3"), (Application.loadedLevel, play.Text ("CarHits")));
 		Assert.NotSame (manager, play.Get<GameManager> ("GameManager"));
-		play.Do ("tap Next");
+		play.Do ("slide on", "wait 2", "slide off", "steer 90", "enter ParkingZone", "wait 6", "tap Next");
 		Assert.Equal ("Level1.2", Application.loadedLevelName);
-		play.Do ("tap MainMenu");
+		play.Do ("tap Pause", "tap MainMenu");
 		Assert.Equal ((0, 2), (Application.loadedLevel, play.Count ("[activity indicator]")));
-		Assert.False (play.Do ("tap SelectLevl3", "tap PlayLevel", "tap QuitApp").Host.Running);
+		Assert.False (play.Do (Play.Drift).Do ("tap SelectLevl3", "tap PlayLevel", "tap QuitApp").Host.Running);
 	}
 
 	[Fact]
 	public void Next_from_the_last_level_goes_to_the_menu () {
-		var play = new Play ();
+		var play = Play.Unlocked ();
+		PlayerPrefs.SetInt ("Level1.8", 1);
 		PlayerPrefs.SetInt ("Level2.8", 1);
-		play.Do ("tap SelectLevl27", "tap PlayLevel");
+		play.Do ("tap ShowDriftStuntMood", "tap SelectLevl27", "tap PlayLevel");
 		Assert.Equal (27, Application.loadedLevel);
-		play.Do ("tap Next");
+		play.Do ("slide on", "wait 2", "slide off", "steer 90", "enter ParkingZone", "wait 6", "tap Next");
 		Assert.Equal (0, Application.loadedLevel);
 	}
 
@@ -181,7 +182,9 @@ public class LevelTests {
 
 	[Fact]
 	public void The_drift_zone_stays_on_the_drift_practice_level () {
-		var play = new Play ("tap SelectLevl17", "tap PlayLevel", "enter DriftZone", "leave DriftZone");
+		var play = Play.Unlocked ();
+		PlayerPrefs.SetInt ("Level1.8", 1);
+		play.Do ("tap ShowDriftStuntMood", "tap SelectLevl17", "tap PlayLevel", "enter DriftZone", "leave DriftZone");
 		Assert.Equal ("Level2.0", Application.loadedLevelName);
 		Assert.True (play.On ("DriftZone"));
 	}

@@ -21,26 +21,26 @@ public class MenuTests {
 
 	[Fact]
 	public void Vibration_toggle_is_saved_and_mutes_the_cone_hit_vibration () {
-		var play = Play.Level ("hit Cone", "tap MainMenu", "tap ControllingVibration");
+		var play = Play.Level ("hit Cone", "tap Pause", "tap MainMenu", "tap Settings", "tap ControllingVibration");
 		Assert.Equal (("VibrationCross", 1), (play.Sprite ("Vibration"), play.Pref ("Vibration")));
-		play.Do ("tap SelectLevl3", "tap PlayLevel", "hit Cone", "tap MainMenu");
+		play.Do (Play.Drift).Do ("tap SelectLevl3", "tap PlayLevel", "hit Cone", "tap Pause", "tap MainMenu");
 		Assert.Equal (1, play.Count ("[vibrate]"));
-		play.Do ("tap ControllingVibration", "tap ControllingVibration");
+		play.Do ("tap Settings", "tap ControllingVibration", "tap ControllingVibration");
 		Assert.Equal (("VibrationTick", 0), (play.Sprite ("Vibration"), play.Pref ("Vibration")));
 	}
 
 	[Fact]
 	public void Sound_off_mutes_the_menu_music_and_the_game_sound () {
-		var play = new Play ("tap ControllingSound");
+		var play = Play.Unlocked ("tap Settings", "tap ControllingSound");
 		Assert.Equal ((1, "SoundCross", false), (play.Pref ("Sound"), play.Sprite ("Sound"), play.Get<AudioSource> ("MainMenuMusic").enabled));
 		Assert.False (play.Do ("tap SelectLevl3", "tap PlayLevel").Get<AudioSource> ("GameSound").enabled);
-		Assert.False (play.Do ("tap MainMenu", "tap SelectLevl1").Get<AudioSource> ("GameSound").enabled);
-		Assert.True (play.Restart ().Do ("tap ControllingSound", "tap SelectLevl1").Get<AudioSource> ("GameSound").enabled);
+		Assert.False (play.Do ("tap Pause", "tap MainMenu").Do (Play.Practice).Do ("tap SelectLevl1").Get<AudioSource> ("GameSound").enabled);
+		Assert.True (play.Restart ().Do ("tap Settings", "tap ControllingSound").Do (Play.Practice).Do ("tap SelectLevl1").Get<AudioSource> ("GameSound").enabled);
 	}
 
 	[Fact]
 	public void Each_control_mode_clears_the_other_two () {
-		var play = new Play ("tap Steering");
+		var play = new Play ("tap Settings", "tap Steering");
 		Assert.Equal ((1, 0, 0), (play.Pref ("Steering"), play.Pref ("Tilt"), play.Pref ("Arrow")));
 		play.Do ("tap Tilt");
 		Assert.Equal ((0, 1, 0), (play.Pref ("Steering"), play.Pref ("Tilt"), play.Pref ("Arrow")));
@@ -50,11 +50,11 @@ public class MenuTests {
 
 	[Fact]
 	public void Language_switches_the_menu_at_once_and_the_level_follows () {
-		var play = new Play ("tap Chineese");
+		var play = Play.Unlocked ("tap Chineese");
 		Assert.Equal ("PlayMainMenuBtnChineeseImage", play.Sprite ("PlayMainMenuBtn"));
 		Assert.True (play.On ("PractiseModeChineeseText") && !play.On ("PractiseModeEngText"));
 		Assert.Equal ("NextBtnImageChineese", play.Do ("tap SelectLevl3", "tap PlayLevel").Sprite ("NextBtn"));
-		Assert.Equal ("PlayMainMenuBtnEngImage", play.Do ("tap MainMenu", "tap English").Sprite ("PlayMainMenuBtn"));
+		Assert.Equal ("PlayMainMenuBtnEngImage", play.Do ("tap Pause", "tap MainMenu", "tap English").Sprite ("PlayMainMenuBtn"));
 	}
 
 	[Fact]
@@ -70,7 +70,7 @@ public class MenuTests {
 
 	[Fact]
 	public void Drift_modes_open_only_once_unlocked () {
-		var play = new Play ("tap ShowPractiseMood");
+		var play = new Play ("tap Play", "tap ShowPractiseMood");
 		Assert.True (play.On ("PractiseMood") && play.On ("LevelSelectMode"));
 		Assert.False (play.Do ("tap LevelPracticeModeBack", "tap ShowDriftMood", "tap ShowDriftStuntMood").On ("LevelSelectMode"));
 		PlayerPrefs.SetInt ("LevelT1.0", 1);
@@ -86,7 +86,7 @@ public class MenuTests {
 		var play = new Play ("key Escape");
 		Assert.True (play.On ("Exit"));
 		Assert.False (play.Do ("tap NoQuit").On ("Exit"));
-		Assert.False (play.Do ("tap YesQuit").Host.Running);
+		Assert.False (play.Do ("key Escape", "tap YesQuit").Host.Running);
 	}
 
 	[Fact]
@@ -107,18 +107,18 @@ public class MenuTests {
 
 	[Fact]
 	public void First_tutorial_always_loads_and_the_second_after_the_first () {
-		var play = new Play ("tap SelectLevl2");
+		var play = new Play (Play.Practice).Do ("tap SelectLevl2");
 		Assert.Equal (0, Application.loadedLevel);
 		play.Do ("tap SelectLevl1");
 		Assert.Equal (1, Application.loadedLevel);
 		PlayerPrefs.SetInt ("LevelT1.0", 1);
-		play.Restart ().Do ("tap SelectLevl2");
+		play.Restart ().Do (Play.Practice).Do ("tap SelectLevl2");
 		Assert.Equal (2, Application.loadedLevel);
 	}
 
 	[Fact]
 	public void Selecting_a_level_opens_the_car_panel_for_it () {
-		var play = new Play ("tap SelectLevl3");
+		var play = Play.Unlocked ("tap SelectLevl3");
 		Assert.True (play.On ("CarSelectionPanel") && play.On ("SecondCamera") && play.On ("PlayerCar"));
 		Assert.Equal (RenderMode.ScreenSpaceCamera, play.Get<Canvas> ("canvas").renderMode);
 		Assert.Equal ("Lvl1.1", play.Get<LevelSelector> ("LevelSelector").Levelname);
@@ -126,8 +126,9 @@ public class MenuTests {
 
 	[Fact]
 	public void A_level_stays_closed_until_the_one_before_it_is_cleared () {
-		var play = new Play ("tap SelectLevl4", "tap SelectLevl27");
-		Assert.False (play.On ("CarSelectionPanel"));
+		var play = Play.Unlocked ();
+		PlayerPrefs.SetInt ("Level1.8", 1);
+		Assert.False (play.Do ("tap SelectLevl4", "tap ShowDriftStuntMood", "tap SelectLevl27").On ("CarSelectionPanel"));
 		PlayerPrefs.SetInt ("Level1.1", 1);
 		Assert.True (play.Do ("tap SelectLevl4").On ("CarSelectionPanel"));
 		Assert.Equal ("Lvl1.2", play.Get<LevelSelector> ("LevelSelector").Levelname);
@@ -136,7 +137,7 @@ public class MenuTests {
 
 	[Fact]
 	public void Browsing_shows_one_car_with_its_price_and_selects_it () {
-		var play = new Play ("tap SelectLevl3", "tap RightCars");
+		var play = Play.Unlocked ("tap SelectLevl3", "tap RightCars");
 		Assert.True (play.On ("RedCar") && !play.On ("PlayerCar"));
 		Assert.Equal ("Price:800$", play.Text ("MoneyRedCar"));
 		Assert.True (play.On ("Buybtn") && !play.On ("PlayLevelbtn"));
@@ -145,7 +146,7 @@ public class MenuTests {
 
 	[Fact]
 	public void The_car_arrows_wrap_around_both_ways () {
-		var play = new Play ("tap SelectLevl3", "tap LeftCars");
+		var play = Play.Unlocked ("tap SelectLevl3", "tap LeftCars");
 		Assert.True (play.On ("Benz") && !play.On ("PlayerCar"));
 		Assert.Equal ("Price:5000$", play.Text ("MoneyRedCar"));
 		play.Do ("tap RightCars");
@@ -155,7 +156,7 @@ public class MenuTests {
 
 	[Fact]
 	public void Buying_takes_the_price_and_keeps_the_car () {
-		var play = new Play ();
+		var play = Play.Unlocked ();
 		PlayerPrefs.SetInt ("MoneyT", 1000);
 		play.Do ("tap SelectLevl3", "tap RightCars", "tap Buy");
 		Assert.Equal ((200, 1), (play.Pref ("MoneyT"), play.Pref ("RedCarBought")));
@@ -167,14 +168,23 @@ public class MenuTests {
 
 	[Fact]
 	public void Buying_with_too_little_money_changes_nothing () {
-		var play = new Play ("tap SelectLevl3", "tap RightCars", "tap RightCars", "tap Buy");
+		var play = Play.Unlocked ("tap SelectLevl3", "tap RightCars", "tap RightCars", "tap Buy");
 		Assert.Equal ((300, 0), (play.Pref ("MoneyT"), play.Pref ("SilverCarBought")));
 		Assert.True (play.On ("Buybtn") && !play.On ("PlayLevelbtn"));
 	}
 
 	[Fact]
+	public void An_unbought_car_cannot_be_played_until_bought () {
+		var play = Play.Unlocked ("tap SelectLevl3", "tap LeftCars", "tap PlayLevel");
+		Assert.Equal ((0, 1), (Application.loadedLevel, play.Count ("no button for PlayLevel")));
+		PlayerPrefs.SetInt ("MoneyT", 5000);
+		Assert.True (play.Do ("tap Buy", "tap PlayLevel").On ("Benz"));
+		Assert.Equal (3, Application.loadedLevel);
+	}
+
+	[Fact]
 	public void Play_loads_the_chosen_level_behind_the_loading_spinner () {
-		var play = new Play ();
+		var play = Play.Unlocked ();
 		PlayerPrefs.SetInt ("Level1.14", 1);
 		var left = play.Do ("tap SelectLevl26").Get<Button> ("LeftBtn");
 		play.Do ("tap PlayLevel");
@@ -185,7 +195,7 @@ public class MenuTests {
 
 	[Fact]
 	public void Back_closes_the_car_panel_and_reopens_on_the_first_car () {
-		var play = new Play ("tap SelectLevl3", "tap RightCars", "tap CarSelectionBack");
+		var play = Play.Unlocked ("tap SelectLevl3", "tap RightCars", "tap CarSelectionBack");
 		Assert.False (play.On ("CarSelectionPanel") || play.On ("RedCar"));
 		Assert.Equal (RenderMode.ScreenSpaceOverlay, play.Get<Canvas> ("canvas").renderMode);
 		play.Do ("tap SelectLevl3");

@@ -17,9 +17,24 @@ public class Play {
 		Restart ().Do (commands);
 	}
 
+	/// <summary>The taps that open the level buttons of the practice and of the drift mode in the menu.</summary>
+	public static readonly string[] Practice = { "tap Play", "tap ShowPractiseMood" }, Drift = { "tap Play", "tap ShowDriftMood" };
+
+	/// <summary>The first tutorial, from the menu.</summary>
+	public static Play Tutorial (params string[] commands) {
+		return new Play (Practice).Do ("tap SelectLevl1").Do (commands);
+	}
+
+	/// <summary>The menu with the first tutorial cleared and the drift mode open.</summary>
+	public static Play Unlocked (params string[] commands) {
+		var play = new Play ();
+		PlayerPrefs.SetInt ("LevelT1.0", 1);
+		return play.Restart ().Do (Drift).Do (commands);
+	}
+
 	/// <summary>Level 1.1 with the selected car, the intro and the rules passed.</summary>
 	public static Play Level (params string[] commands) {
-		return new Play ("tap SelectLevl3", "tap PlayLevel", "tap DeactivatingObjects", "tap SkipTutorial", "tap Gotit").Do (commands);
+		return Unlocked ("tap SelectLevl3", "tap PlayLevel", "tap DeactivatingObjects", "tap SkipTutorial", "tap Gotit").Do (commands);
 	}
 
 	/// <summary>Ends the program and starts it again on the same prefs.</summary>

@@ -15,7 +15,7 @@ public class TutorialTests {
 
 	[Fact]
 	public void Hints_page_with_More_and_end_at_the_limit_freeing_the_car () {
-		var play = new Play ("tap SelectLevl1");
+		var play = Play.Tutorial ();
 		Assert.Equal ("Tutorial hint 1", play.Text ("DriftInstructionMessages"));
 		Assert.True (Held (play));
 		play.Do ("tap TutorialManager.More", "tap TutorialManager.More", "tap TutorialManager.More");
@@ -28,13 +28,13 @@ public class TutorialTests {
 
 	[Fact]
 	public void Skipping_the_hints_frees_the_car_at_once () {
-		var play = new Play ("tap SelectLevl1", "tap SkipTutorial");
+		var play = Play.Tutorial ("tap SkipTutorial");
 		Assert.False (Held (play) || play.On ("DriftInstructionMessages") || play.On ("MoreBtn") || play.On ("Skip"));
 	}
 
 	[Fact]
 	public void With_Chinese_saved_the_tutorial_shows_Chinese_hints_and_sprites () {
-		var play = new Play ("tap Chineese", "tap SelectLevl1");
+		var play = new Play ("tap Chineese").Do (Play.Practice).Do ("tap SelectLevl1");
 		Assert.Equal ("教程提示 1", play.Text ("DriftInstructionMessageChineese"));
 		Assert.Equal ("", play.Text ("DriftInstructionMessages"));
 		Assert.Equal ("NextBtnImageChineese", play.Sprite ("NextBtn"));
@@ -42,23 +42,23 @@ public class TutorialTests {
 
 	[Fact]
 	public void Parking_in_the_window_clears_the_tutorial_and_opens_drift_mode () {
-		var play = new Play ("tap SelectLevl1", "tap SkipTutorial", "slide on", "wait 1", "slide off");
+		var play = Play.Tutorial ("tap SkipTutorial", "slide on", "wait 1", "slide off");
 		Assert.InRange (int.Parse (play.Text ("TotalDrift")), 60, 62);
 		play.Do ("steer 90", "enter ParkingZone", "wait 1.1");
 		Assert.True (play.On ("LevelClearBackGround") && play.On ("next") && Held (play));
 		Assert.Equal (1, play.Pref ("LevelT1.0"));
-		Assert.True (play.Do ("tap MainMenuFun", "tap ShowDriftMood").On ("DriftMood"));
+		Assert.True (play.Do ("tap MainMenuFun", "tap Play", "tap ShowDriftMood").On ("DriftMood"));
 	}
 
 	[Fact]
 	public void Parking_outside_the_angle_window_does_not_clear_the_tutorial () {
-		var play = new Play ("tap SelectLevl1", "tap SkipTutorial", "steer 120", "enter ParkingZone", "wait 1.1");
+		var play = Play.Tutorial ("tap SkipTutorial", "steer 120", "enter ParkingZone", "wait 1.1");
 		Assert.Equal ((false, 0), (play.On ("LevelClearBackGround"), play.Pref ("LevelT1.0")));
 	}
 
 	[Fact]
 	public void Each_cone_hit_takes_one_and_the_tutorial_fails_only_at_0 () {
-		var play = new Play ("tap SelectLevl1", "tap SkipTutorial", "hit Cone", "hit Cone2");
+		var play = Play.Tutorial ("tap SkipTutorial", "hit Cone", "hit Cone2");
 		Assert.Equal ("1", play.Text ("CarHits"));
 		Assert.False (play.On ("LevelFailBackGround"));
 		Assert.True (play.Do ("hit Cone").On ("LevelFailBackGround") && play.On ("LevelFailCam") && play.On ("Restart"));
@@ -66,22 +66,22 @@ public class TutorialTests {
 
 	[Fact]
 	public void Pause_resume_restart_main_menu_next_and_quit () {
-		var play = new Play ("tap SelectLevl1", "tap SkipTutorial", "tap Pause");
+		var play = Play.Tutorial ("tap SkipTutorial", "tap Pause");
 		Assert.True (play.On ("pauseMenuBackground") && play.On ("Resume") && Held (play));
 		play.Do ("tap ResumeFun");
 		Assert.False (play.On ("pauseMenuBackground") || Held (play));
-		play.Do ("tap RestartLevel");
+		play.Do ("tap Pause", "tap RestartLevel");
 		Assert.Equal ((1, "Tutorial hint 1"), (Application.loadedLevel, play.Text ("DriftInstructionMessages")));
-		play.Do ("tap Next");
+		play.Do ("tap SkipTutorial", "steer 90", "enter ParkingZone", "wait 1.1", "tap Next");
 		Assert.Equal (0, Application.loadedLevel);
-		play.Do ("tap SelectLevl1", "tap MainMenuFun");
+		play.Do (Play.Practice).Do ("tap SelectLevl1", "tap Pause", "tap MainMenuFun");
 		Assert.Equal ("MainMenuB", Application.loadedLevelName);
-		Assert.False (play.Do ("tap SelectLevl1", "tap QuitApp").Host.Running);
+		Assert.False (play.Do (Play.Practice).Do ("tap SelectLevl1", "tap QuitApp").Host.Running);
 	}
 
 	[Fact]
 	public void The_hint_cubes_hold_the_car_for_their_hints () {
-		var play = new Play ("tap SelectLevl1", "tap SkipTutorial", "enter TutorialCube1");
+		var play = Play.Tutorial ("tap SkipTutorial", "enter TutorialCube1");
 		Assert.Equal ("Cube 1 hint 1", play.Text ("DriftInstructionMessages"));
 		play.Do ("tap TutorialCube1.More", "tap TutorialCube1.More");
 		Assert.True (Held (play) && play.On ("TutorialCube1") && play.Text ("DriftInstructionMessages") == "Cube 1 hint 3");

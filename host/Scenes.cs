@@ -23,9 +23,9 @@ static class Scenes {
 	// show it; it can be pressed while one of them is active.
 	public static readonly Dictionary<string, string[]> Shown = new[] {
 		("MainMenu.ShowPractiseMood MainMenu.ShowDriftMood MainMenu.ShowDriftStuntMood MainMenu.BackFromScrollViewMode", "ScrollViewMode"),
-		(Levels (1, 2) + " MainMenu.LevelPracticeModeBack", "PractiseMood"),
-		(Levels (3, 16) + Levels (26, 26) + " MainMenu.LevelDriftModeBack", "DriftMood"),
-		(Levels (17, 25) + Levels (27, 27) + " MainMenu.LevelDriftStuntModeBack", "DriftStuntMood"),
+		(Levels (1, 2) + "MainMenu.LevelPracticeModeBack", "PractiseMood"),
+		(Levels (3, 16) + Levels (26, 26) + "MainMenu.LevelDriftModeBack", "DriftMood"),
+		(Levels (17, 25) + Levels (27, 27) + "MainMenu.LevelDriftStuntModeBack", "DriftStuntMood"),
 		("MainMenu.Steering MainMenu.Tilt MainMenu.Arrows MainMenu.ControllingVibration MainMenu.ControllingSound MainMenu.SettingBack", "SettingPanel"),
 		("MainMenu.YesQuit MainMenu.NoQuit", "Exit"),
 		("CarSelection.PlayLevel", "PlayLevelbtn"),
@@ -40,11 +40,11 @@ static class Scenes {
 		("GameManager.SkipTutorial TutorialManager.SkipTutorial", "Skip"),
 		("ControllingStartingCams.DeactivatingObjects", "SkipStarter"),
 		("TutorialManager.More TutorialCube1.More", "MoreBtn")
-	}.SelectMany (b => b.Item1.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select (handler => (handler, b.Item2.Split (' ')))).ToDictionary (b => b.handler, b => b.Item2);
+	}.SelectMany (b => b.Item1.Split (' ').Select (handler => (handler, b.Item2.Split (' ')))).ToDictionary (b => b.handler, b => b.Item2);
 
-	// The handlers of the level buttons first to last, each after a space.
+	// The handlers of the level buttons first to last, each followed by a space.
 	static string Levels (int first, int last) {
-		return string.Concat (Enumerable.Range (first, last - first + 1).Select (i => " LevelSelector.SelectLevl" + i));
+		return string.Concat (Enumerable.Range (first, last - first + 1).Select (i => "LevelSelector.SelectLevl" + i + " "));
 	}
 
 	public static void Build (int index) {

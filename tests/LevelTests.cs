@@ -151,7 +151,7 @@ public class LevelTests {
 		play.Do ("tap Pause", "tap RestartLevel");
 		Assert.Equal ((3, "3"), (Application.loadedLevel, play.Text ("CarHits")));
 		Assert.NotSame (manager, play.Get<GameManager> ("GameManager"));
-		play.Do ("slide on", "wait 2", "slide off", "steer 90", "enter ParkingZone", "wait 6", "tap Next");
+		play.Do (Play.Clear).Do ("tap Next");
 		Assert.Equal ("Level1.2", Application.loadedLevelName);
 		play.Do ("tap Pause", "tap MainMenu");
 		Assert.Equal ((0, 2), (Application.loadedLevel, play.Count ("[activity indicator]")));
@@ -165,7 +165,7 @@ public class LevelTests {
 		PlayerPrefs.SetInt ("Level2.8", 1);
 		play.Do ("tap ShowDriftStuntMood", "tap SelectLevl27", "tap PlayLevel");
 		Assert.Equal (27, Application.loadedLevel);
-		play.Do ("slide on", "wait 2", "slide off", "steer 90", "enter ParkingZone", "wait 6", "tap Next");
+		play.Do (Play.Clear).Do ("tap Next");
 		Assert.Equal (0, Application.loadedLevel);
 	}
 

@@ -20,6 +20,9 @@ public class Play {
 	/// <summary>The taps that open the level buttons of the practice and of the drift mode in the menu.</summary>
 	public static readonly string[] Practice = { "tap Play", "tap ShowPractiseMood" }, Drift = { "tap Play", "tap ShowDriftMood" };
 
+	/// <summary>In a level: drift, park and wait for the clear menu.</summary>
+	public static readonly string[] Clear = { "slide on", "wait 2", "slide off", "steer 90", "enter ParkingZone", "wait 6" };
+
 	/// <summary>The first tutorial, from the menu.</summary>
 	public static Play Tutorial (params string[] commands) {
 		return new Play (Practice).Do ("tap SelectLevl1").Do (commands);

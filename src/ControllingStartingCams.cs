@@ -28,9 +28,9 @@ public class ControllingStartingCams : MonoBehaviour {
 	void Update () {
 		timer = timer + Time.deltaTime;
 		if (GameManager.RestartPressed) {
-			// After a restart, time since load is read from Time.fixedTime, not this component's
-			// own timer.
-			if (Time.fixedTime > 22) {
+			// After a restart the intro ends 22 seconds after load as well, and the flag is
+			// cleared.
+			if (timer > 22) {
 				DeactivatingObjects ();
 				gameObject.SetActive (false);
                 GameManager.RestartPressed = false;
@@ -79,8 +79,10 @@ public class ControllingStartingCams : MonoBehaviour {
 	/// </summary>
 	public void DeactivatingObjects () {
 		if (invokeCam2 == false) {
-			// Blocks further queued camera switches once the intro has been skipped.
+			// Blocks further queued camera switches once the intro has been skipped, and makes
+			// one already queued do nothing.
 			SkipStarterBool = true;
+			invokeCam = true;
 			SkipStarter.SetActive (false);
 			VillanCarCamera.SetActive (false);
 			invokeCam2 = true;

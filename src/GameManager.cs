@@ -53,6 +53,7 @@ public class GameManager : MonoBehaviour
     public GameObject MoneyText;
     public ParkingScript parkingScript;
     private int drift;
+    private float driftPoints;
     private Rigidbody playerCarRgBody;
     public int ParkingAngle1;
     public int ParkingAngle2;
@@ -181,9 +182,10 @@ public class GameManager : MonoBehaviour
             {
                 if (driftCollider.sidewaysFriction.extremumValue >= 0.5f)
                 {
-                    // Drift goes up by one per frame, so the score depends on frame rate: at 60
-                    // fps, 2 seconds of sliding adds about 120.
-                    drift++;
+                    // Drift goes up by 60 a second of sliding in game time, whatever the frame
+                    // rate: 2 seconds of sliding adds about 120.
+                    driftPoints += Time.deltaTime * 60;
+                    drift = (int)driftPoints;
                     if (TotalDrift.enabled)
                     {
                         TotalDrift.text = drift.ToString();
@@ -197,7 +199,8 @@ public class GameManager : MonoBehaviour
             {
                 if (driftCollider.sidewaysFriction.extremumValue >= 0.5f)
                 {
-                    drift++;
+                    driftPoints += Time.deltaTime * 60;
+                    drift = (int)driftPoints;
                     if (TotalDrift.enabled)
                     {
                         TotalDrift.text = drift.ToString();

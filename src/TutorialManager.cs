@@ -49,6 +49,7 @@ public class TutorialManager : MonoBehaviour {
 	public GameObject MoneyText;
 	public ParkingScript parkingScript;
 	int drift;
+	float driftPoints;
 	Rigidbody playerCarRgBody;
 	public int ParkingAngle1;
 	public int ParkingAngle2;
@@ -115,11 +116,12 @@ public class TutorialManager : MonoBehaviour {
 
 		
 
-				// One point per frame while the sideways extremum is in 0.5 to 0.7, so the score
-				// follows frame rate: about 60 a second at 60 fps.
+				// 60 points a second of sliding in game time while the sideways extremum is in 0.5
+				// to 0.7, whatever the frame rate.
 				if (driftCollider.sidewaysFriction.extremumValue <=0.7f) {
 						if (driftCollider.sidewaysFriction.extremumValue >=0.5f) {
-							drift++;
+							driftPoints += Time.deltaTime * 60;
+							drift = (int)driftPoints;
 							if(TotalDrift.enabled){
 								TotalDrift.text = drift.ToString ();
 							}

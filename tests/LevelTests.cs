@@ -42,14 +42,16 @@ public class LevelTests {
 		Assert.True (play.Get<Animator> ("Barney").bools ["ShowMoneyBool"] && play.Get<Animator> ("Carl").bools ["NodingBool"]);
 		play.Do ("wait 6");
 		Assert.False (play.On ("HeroCam") || play.On ("Barney") || play.On ("ControllingStartingCams"));
+		// Skipped after the car stops but before the characters come on, they stay off.
+		play = Play.Unlocked ("tap SelectLevl3", "tap PlayLevel", "wait 9", "tap DeactivatingObjects", "wait 3");
+		Assert.False (play.On ("HeroCam") || play.On ("Barney") || play.On ("Carl"));
 	}
 
 	[Fact]
-	public void After_a_restart_the_intro_ends_at_once_past_22_seconds_of_game_time () {
-		var play = Play.Level ("wait 20", "tap Pause", "tap RestartLevel");
+	public void After_a_restart_the_intro_plays_again_for_22_seconds () {
+		var play = Play.Level ("wait 20", "tap Pause", "tap RestartLevel", "wait 2.1");
 		Assert.True (play.On ("ControllingStartingCams") && GameManager.RestartPressed);
-		Assert.False (play.Do ("wait 2.1").On ("ControllingStartingCams"));
-		Assert.False (GameManager.RestartPressed);
+		Assert.False (play.Do ("wait 20").On ("ControllingStartingCams") || GameManager.RestartPressed);
 	}
 
 	[Fact]
@@ -64,12 +66,14 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void Drift_counts_a_frame_while_sliding_and_the_angle_shows_the_heading () {
+	public void Drift_counts_60_a_second_of_sliding_and_the_angle_shows_the_heading () {
 		var play = Play.Level ("slide on", "wait 1", "slide off");
 		var drift = Drift (play);
 		Assert.InRange (drift, 60, 63);
 		Assert.Equal (drift, Drift (play.Do ("wait 1", "steer 45.7")));
 		Assert.Equal ("45", play.Text ("angle"));
+		// Paused, game time almost stands still, and so does the drift.
+		Assert.InRange (Drift (play.Do ("slide on", "tap Pause", "wait 2")) - drift, 0, 2);
 	}
 
 	[Fact]

@@ -111,11 +111,6 @@ namespace UnityEngine {
 	public static class Time {
 		public static float deltaTime { get; internal set; }
 		public static float timeScale = 1;
-
-		/// <summary>Game time since the program started.</summary>
-		public static float fixedTime {
-			get { return Engine.clock; }
-		}
 	}
 
 	public enum KeyCode {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 17 to 27: a level (scenes 3..27), reached from the menu as a player would.</summary>
+/// <summary>A level (scenes 3..27), reached from the menu as a player would.</summary>
 public class LevelTests {
 	static readonly string[] Cars = { "PlayerCar", "RedCar", "Car", "Benz", "PlayerCar2" };
 

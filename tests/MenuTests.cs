@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 16: the main menu, level selection and the car shop (scene 0).</summary>
+/// <summary>The main menu, level selection and the car shop (scene 0).</summary>
 public class MenuTests {
 	[Fact]
 	public void Money_is_300_at_the_first_launch_and_the_saved_balance_later () {

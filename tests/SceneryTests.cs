@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 33: the scenery that moves by itself in the menu and in a level.</summary>
+/// <summary>The scenery that moves by itself in the menu and in a level.</summary>
 public class SceneryTests {
 	[Fact]
 	public void The_menu_car_loops_and_turns_the_tyres_spin_and_the_character_stops_at_its_spot () {

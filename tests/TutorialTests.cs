@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 28 to 32: the tutorial (scenes 1 and 2), reached from the menu as a player would.</summary>
+/// <summary>The tutorial (scenes 1 and 2), reached from the menu as a player would.</summary>
 public class TutorialTests {
 	static bool Held (Play play) {
 		return play.Get<Rigidbody> ("PlayerCar").isKinematic;

@@ -148,9 +148,9 @@ public class GameManager : MonoBehaviour
         {
             // Both bounds are strict, so with 80 and 100 a heading of exactly 80 or 100 fails; the
             // test cannot span the 0/360 wrap because eulerAngles.y runs from 0 to 360.
-            if (PlayerCar.transform.eulerAngles.y > (ParkingAngle1))
+            if (PlayerCar.transform.eulerAngles.y > ParkingAngle1)
             {
-                if (PlayerCar.transform.eulerAngles.y < (ParkingAngle2))
+                if (PlayerCar.transform.eulerAngles.y < ParkingAngle2)
                 {
                     // Parking with too little drift freezes the car for the warning instead of
                     // ending the level.
@@ -577,7 +577,7 @@ public class GameManager : MonoBehaviour
     {
         // On this scene, BMWRED is granted only if none of the five cars has been unlocked yet.
         if (Application.loadedLevelName == "LevelT1.1") {
-            if ((PlayerPrefs.GetInt("BMWRED") == 0) && (PlayerPrefs.GetInt("White")) == 0 && (PlayerPrefs.GetInt("Silver")) == 0 && (PlayerPrefs.GetInt("Red")) == 0 && (PlayerPrefs.GetInt("Benz") == 0)) {
+            if (PlayerPrefs.GetInt("BMWRED") == 0 && PlayerPrefs.GetInt("White") == 0 && PlayerPrefs.GetInt("Silver") == 0 && PlayerPrefs.GetInt("Red") == 0 && PlayerPrefs.GetInt("Benz") == 0) {
                 PlayerPrefs.SetInt("BMWRED", 1);
             }
         }

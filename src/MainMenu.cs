@@ -168,7 +168,7 @@ public class MainMenu : MonoBehaviour
 	void ChangingLanguage()
 	{
 		// "Language" 0, or no saved key, selects English; any other value selects Chinese.
-		if ((PlayerPrefs.GetInt("Language")==0)) {
+		if (PlayerPrefs.GetInt("Language")==0) {
 			LevelSelectionBackGround.GetComponent<Image>().sprite=LevelSelectionBackGroundEnglishImage;
 			PlayMainMenuBtn.GetComponent<Image>().sprite=PlayMainMenuBtnEngImage;
 			SettingMainMenuBtn.GetComponent<Image>().sprite=SettingMainMenuBtnEngImage;

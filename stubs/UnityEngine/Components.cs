@@ -138,10 +138,6 @@ namespace UnityEngine {
 			get { return Engine.BuildSettings [Engine.level]; }
 		}
 
-		public static void LoadLevel (int index) {
-			Engine.Switch (index);
-		}
-
 		public static void LoadLevel (string name) {
 			Engine.Switch (name);
 		}
